@@ -14,7 +14,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using AForge.Video.DirectShow;
-using FFsplit.Properties;
+using FFoverlay.Properties;
 using Microsoft.Win32;
 using NAudio.CoreAudioApi;
 
@@ -181,6 +181,15 @@ public sealed partial class MainForm : Form
 
     public MainForm()
     {
+        // The current culture is cloned because CurrentCulture may be read-only, and only its
+        // decimal separator is changed; this affects number parsing and formatting on the UI
+        // thread for the rest of the program's life.
+        System.Globalization.CultureInfo en_US = (System.Globalization.CultureInfo)System.Threading.Thread.CurrentThread.CurrentCulture.Clone();
+        en_US.NumberFormat.NumberDecimalSeparator = ResourceStrings.GetString(236749300);
+        // Set before InitializeComponent so designer code and any later parsing use the changed
+        // separator.
+        System.Threading.Thread.CurrentThread.CurrentCulture = en_US;
+
         InitializeComponent();
 
         alternateCaptureWorker.WorkerSupportsCancellation = true;
@@ -564,7 +573,7 @@ public sealed partial class MainForm : Form
         // volumeMutePictureBox
         // 
         volumeMutePictureBox.BackColor = Color.Transparent;
-        volumeMutePictureBox.Image = AppImages.GetVolumeImage();
+        volumeMutePictureBox.Image = Resources2.GetBitmapOne();
         volumeMutePictureBox.Location = new Point(245, 485);
         volumeMutePictureBox.Name = ResourceStrings.GetString(305668350);
         volumeMutePictureBox.Size = new Size(25, 25);
@@ -575,7 +584,7 @@ public sealed partial class MainForm : Form
         // 
         // micMutePictureBox
         // 
-        micMutePictureBox.Image = AppImages.GetMicImage();
+        micMutePictureBox.Image = Resources2.GetBitmapFour();
         micMutePictureBox.Location = new Point(245, 517);
         micMutePictureBox.Name = ResourceStrings.GetString(305668335);
         micMutePictureBox.Size = new Size(25, 25);
@@ -2187,7 +2196,7 @@ public sealed partial class MainForm : Form
     {
         KillFfmpeg();
         CloseCaptureTools();
-        Icon = AppImages.GetAppIcon();
+        Icon = Resources2.GetIcon();
         using (Graphics graphics = CreateGraphics())
         {
             if (graphics.DpiX != 96f)
@@ -2638,7 +2647,7 @@ public sealed partial class MainForm : Form
         {
             volumeTrackBar.Enabled = false;
             volumeMutePictureBox.Enabled = false;
-            volumeMutePictureBox.Image = AppImages.GetVolumeDisabledImage();
+            volumeMutePictureBox.Image = Resources2.GetBitmapThree();
             if (!Settings.Default.warnAudio)
             {
                 MessageBox.Show(ResourceStrings.GetString(305666855));
@@ -2651,11 +2660,11 @@ public sealed partial class MainForm : Form
             volumeMutePictureBox.Enabled = true;
             if (Settings.Default.volMute)
             {
-                volumeMutePictureBox.Image = AppImages.GetVolumeMutedImage();
+                volumeMutePictureBox.Image = Resources2.GetBitmapTwo();
             }
             else
             {
-                volumeMutePictureBox.Image = AppImages.GetVolumeImage();
+                volumeMutePictureBox.Image = Resources2.GetBitmapOne();
             }
         }
         ReplaceInConfig(ResourceStrings.GetString(305666774) + previous + ResourceStrings.GetString(305665950), ResourceStrings.GetString(305666774) + audioDevice + ResourceStrings.GetString(305665950));
@@ -2670,7 +2679,7 @@ public sealed partial class MainForm : Form
         {
             micTrackBar.Enabled = false;
             micMutePictureBox.Enabled = false;
-            micMutePictureBox.Image = AppImages.GetMicDisabledImage();
+            micMutePictureBox.Image = Resources2.GetBitmapSix();
         }
         else
         {
@@ -2678,11 +2687,11 @@ public sealed partial class MainForm : Form
             micMutePictureBox.Enabled = true;
             if (Settings.Default.micMute)
             {
-                micMutePictureBox.Image = AppImages.GetMicMutedImage();
+                micMutePictureBox.Image = Resources2.GetBitmapFive();
             }
             else
             {
-                micMutePictureBox.Image = AppImages.GetMicImage();
+                micMutePictureBox.Image = Resources2.GetBitmapFour();
             }
         }
         ReplaceInConfig(ResourceStrings.GetString(305666813) + previous + ResourceStrings.GetString(305665950), ResourceStrings.GetString(305666813) + audioOutput + ResourceStrings.GetString(305665950));
@@ -3249,12 +3258,12 @@ public sealed partial class MainForm : Form
     {
         if (Settings.Default.volMute)
         {
-            volumeMutePictureBox.Image = AppImages.GetVolumeImage();
+            volumeMutePictureBox.Image = Resources2.GetBitmapOne();
             Settings.Default.volMute = false;
             Registry.SetValue(registryKey, ResourceStrings.GetString(305667807), volumeTrackBar.Value.ToString(), RegistryValueKind.DWord);
             return;
         }
-        volumeMutePictureBox.Image = AppImages.GetVolumeMutedImage();
+        volumeMutePictureBox.Image = Resources2.GetBitmapTwo();
         Settings.Default.volMute = true;
         Registry.SetValue(registryKey, ResourceStrings.GetString(305667807), 0.ToString(), RegistryValueKind.DWord);
     }
@@ -3264,12 +3273,12 @@ public sealed partial class MainForm : Form
         if (Settings.Default.micMute)
         {
             Settings.Default.micMute = false;
-            micMutePictureBox.Image = AppImages.GetMicImage();
+            micMutePictureBox.Image = Resources2.GetBitmapFour();
             Registry.SetValue(registryKey, ResourceStrings.GetString(305667784), micTrackBar.Value.ToString(), RegistryValueKind.DWord);
             return;
         }
         Settings.Default.micMute = true;
-        micMutePictureBox.Image = AppImages.GetMicMutedImage();
+        micMutePictureBox.Image = Resources2.GetBitmapFive();
         Registry.SetValue(registryKey, ResourceStrings.GetString(305667784), 0.ToString(), RegistryValueKind.DWord);
     }
 
@@ -3489,6 +3498,11 @@ public sealed partial class MainForm : Form
     {
         public int Count;
         public MainForm Form;
+
+        public void ShowViewerCount()
+        {
+            Form.stateLabel.Text = Count.ToString();
+        }
     }
 
     private sealed partial class StreamStatsState
@@ -3498,6 +3512,16 @@ public sealed partial class MainForm : Form
         public string PreviousBandwidth;
         public int ElapsedMilliseconds;
         public MainForm Form;
+
+        public void ShowFrameRate()
+        {
+            Form.frameInfoLabel.Text = ((Convert.ToInt32(CurrentFrame) - Convert.ToInt32(PreviousFrame)) * 1000 / ElapsedMilliseconds).ToString();
+        }
+
+        public void ShowBitrate()
+        {
+            Form.rateInfoLabel.Text = ((Convert.ToInt32(Form.bandwidth) - Convert.ToInt32(PreviousBandwidth)) * 8 * 1000 / ElapsedMilliseconds).ToString();
+        }
     }
 
     private delegate void LevelChangedHandler(float level);

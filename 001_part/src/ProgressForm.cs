@@ -12,7 +12,7 @@ public sealed partial class ProgressForm : System.Windows.Forms.Form {
     using (var graphics = CreateGraphics()) {
       if (graphics.DpiX != 96) Font = new Font(Font.FontFamily, 7.8f * 96 / graphics.DpiX);
     }
-    Icon = a.sj();
+    Icon = Resources2.GetIcon();
     Activate();
     using (WebClient wc = new WebClient()) {
       wc.DownloadFileCompleted += wc_DownloadFileCompleted;

@@ -74,4 +74,20 @@ public sealed partial class SelectionOverlayForm : System.Windows.Forms.Form
         }
         base.Dispose(disposing);
     }
+
+    void InitializeComponent()
+    {
+        this.pictureBox1 = new System.Windows.Forms.PictureBox();
+        this.pictureBox2 = new System.Windows.Forms.PictureBox();
+        this.label1 = new System.Windows.Forms.Label();
+        this.SuspendLayout();
+        this.pictureBox1.Name = "pictureBox1";
+        this.pictureBox2.Name = "pictureBox2";
+        this.label1.Name = "label1";
+        this.Controls.Add(this.label1);
+        this.Controls.Add(this.pictureBox2);
+        this.Controls.Add(this.pictureBox1);
+        this.Name = "SelectionOverlayForm";
+        this.ResumeLayout(false);
+    }
 }

@@ -16,10 +16,6 @@ using System.Globalization;
 
 public sealed partial class MainForm : System.Windows.Forms.Form
 {
-    /// <summary>
-    /// Required designer variable.
-    /// </summary>
-    private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Panel panel1;
     private System.Windows.Forms.Button button1;
     private System.ComponentModel.BackgroundWorker backgroundWorker1;
@@ -118,7 +114,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private WindowHighlightForm highlightForm;
     private OverlayForm overlayForm;
     private bool isFullScreen;
-    private AForge.Video.DirectShow.VideoCaptureDevice videoDevice;
     private AForge.Video.DirectShow.VideoCapabilities[] videoCapabilities;
     private System.Drawing.Rectangle captureRegion;
     private int layerCounter;
@@ -188,12 +183,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     /// Opened writable under the current user; OpenSubKey returns null when the key does not exist,
     /// so every use of this field must allow for null.
     /// </summary>
-    private Microsoft.Win32.RegistryKey settingsKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(m.lv(236750395), true);
+    private Microsoft.Win32.RegistryKey settingsKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(ResourceStrings.GetString(236750395), true);
     /// <summary>
     /// Built when the form is created and owned by it; the font family comes from the string
-    /// returned by m.lv.
+    /// returned by ResourceStrings.GetString.
     /// </summary>
-    private Font textFont = new Font(m.lv(236749248), 36, FontStyle.Regular);
+    private Font textFont = new Font(ResourceStrings.GetString(236749248), 36, FontStyle.Regular);
     private Color textColor = Color.White;
     private string currentText = string.Empty;
 
@@ -202,36 +197,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     /// must be kept in step by whoever adds, removes or swaps layers.
     /// </summary>
     private System.Collections.Generic.List<LayerInfo> layers = new System.Collections.Generic.List<LayerInfo>();
-    /// <summary>
-    /// Enumerates DirectShow video input devices once, when the form is created; cameras plugged in
-    /// later are not seen until this is rebuilt.
-    /// </summary>
-    private FilterInfoCollection videoDevices = new FilterInfoCollection(FilterCategory.VideoInputDevice);
 
-    public MainForm()
+    public void ApplyEditedText(string text)
     {
-        // The current culture is cloned because CurrentCulture may be read-only, and only its
-        // decimal separator is changed; this affects number parsing and formatting on the UI
-        // thread for the rest of the program's life.
-        System.Globalization.CultureInfo en_US = (System.Globalization.CultureInfo)System.Threading.Thread.CurrentThread.CurrentCulture.Clone();
-        en_US.NumberFormat.NumberDecimalSeparator = m.lv(236749300);
-        // Set before InitializeComponent so designer code and any later parsing use the changed
-        // separator.
-        System.Threading.Thread.CurrentThread.CurrentCulture = en_US;
-
-        this.InitializeComponent();
-    }
-
-    /// <summary>
-    /// Clean up any resources being used.
-    /// </summary>
-    protected override void Dispose(bool disposing)
-    {
-        // Only designer components are disposed; the settings key, font and video device are not
-        // released here.
-        if (disposing && this.components != null) {
-            this.components.Dispose();
+        if (text != null) {
+            this.currentText = text;
         }
-        base.Dispose(disposing);
     }
 }

@@ -60,4 +60,17 @@ public sealed partial class OverlayForm : System.Windows.Forms.Form
         }
         base.Dispose(disposing);
     }
+
+    void InitializeComponent()
+    {
+        this.pictureBox1 = new System.Windows.Forms.PictureBox();
+        this.pictureBox2 = new System.Windows.Forms.PictureBox();
+        this.SuspendLayout();
+        this.pictureBox1.Name = "pictureBox1";
+        this.pictureBox2.Name = "pictureBox2";
+        this.Controls.Add(this.pictureBox2);
+        this.Controls.Add(this.pictureBox1);
+        this.Name = "OverlayForm";
+        this.ResumeLayout(false);
+    }
 }

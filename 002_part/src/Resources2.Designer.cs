@@ -18,7 +18,7 @@ sealed class Resources2
     internal static global::System.Resources.ResourceManager GetResourceManager()
     {
         if (object.ReferenceEquals(resourceMan, null)) {
-            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(m.lv(236756151), typeof(Resources2).Assembly);
+            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(ResourceStrings.GetString(236756151), typeof(Resources2).Assembly);
             resourceMan = temp;
         }
         return resourceMan;
@@ -43,7 +43,7 @@ sealed class Resources2
     /// </summary>
     internal static global::System.Drawing.Bitmap GetBitmapOne()
     {
-        object obj = GetResourceManager().GetObject(m.lv(236756051), resourceCulture);
+        object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236756051), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
 
@@ -52,7 +52,7 @@ sealed class Resources2
     /// </summary>
     internal static global::System.Drawing.Bitmap GetBitmapTwo()
     {
-        object obj = GetResourceManager().GetObject(m.lv(236756038), resourceCulture);
+        object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236756038), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
 
@@ -61,7 +61,7 @@ sealed class Resources2
     /// </summary>
     internal static global::System.Drawing.Bitmap GetBitmapThree()
     {
-        object obj = GetResourceManager().GetObject(m.lv(236756085), resourceCulture);
+        object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236756085), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
 
@@ -70,7 +70,7 @@ sealed class Resources2
     /// </summary>
     internal static global::System.Drawing.Bitmap GetBitmapFour()
     {
-        object obj = GetResourceManager().GetObject(m.lv(236756094), resourceCulture);
+        object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236756094), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
 
@@ -79,7 +79,7 @@ sealed class Resources2
     /// </summary>
     internal static global::System.Drawing.Icon GetIcon()
     {
-        object obj = GetResourceManager().GetObject(m.lv(236756074), resourceCulture);
+        object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236756074), resourceCulture);
         return ((global::System.Drawing.Icon)(obj));
     }
 
@@ -88,7 +88,7 @@ sealed class Resources2
     /// </summary>
     internal static global::System.Drawing.Bitmap GetBitmapFive()
     {
-        object obj = GetResourceManager().GetObject(m.lv(236755999), resourceCulture);
+        object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236755999), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
 
@@ -97,7 +97,7 @@ sealed class Resources2
     /// </summary>
     internal static global::System.Drawing.Bitmap GetBitmapSix()
     {
-        object obj = GetResourceManager().GetObject(m.lv(236755974), resourceCulture);
+        object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236755974), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
 }

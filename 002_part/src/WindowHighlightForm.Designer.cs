@@ -61,11 +61,11 @@ public sealed class WindowHighlightForm : System.Windows.Forms.Form
         this.BackColor = System.Drawing.Color.Black;
         this.ClientSize = new System.Drawing.Size(0, 0);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-        this.Name = m.lv(236756116);
+        this.Name = ResourceStrings.GetString(236756116);
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-        this.Text = m.lv(236756120);
+        this.Text = ResourceStrings.GetString(236756120);
         this.TopMost = true;
         this.TransparencyKey = System.Drawing.Color.Black;
         this.Paint += new System.Windows.Forms.PaintEventHandler(this.HighlightForm_Paint);
