@@ -69,6 +69,7 @@ public class ConnectionWorkerTests {
     } finally {
       nginx.Kill();
       nginx.WaitForExit();
+      Directory.Delete(folder, true);
     }
   }
 }
