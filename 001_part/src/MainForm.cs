@@ -14,7 +14,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using AForge.Video.DirectShow;
-using FFoverlay.Properties;
+using StreamClient.Properties;
 using Microsoft.Win32;
 using NAudio.CoreAudioApi;
 

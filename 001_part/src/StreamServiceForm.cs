@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using FFoverlay.Properties;
+using StreamClient.Properties;
 
 public sealed class StreamServiceForm : System.Windows.Forms.Form {
   System.Windows.Forms.Label serviceLabel;

@@ -1,4 +1,4 @@
-namespace FFoverlay.Properties {
+namespace StreamClient.Properties {
     
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
