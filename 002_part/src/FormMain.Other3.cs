@@ -88,6 +88,7 @@ public sealed partial class SelectionOverlayForm : System.Windows.Forms.Form
         this.Controls.Add(this.pictureBox2);
         this.Controls.Add(this.pictureBox1);
         this.Name = "SelectionOverlayForm";
+        this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
         this.ResumeLayout(false);
     }
 }
