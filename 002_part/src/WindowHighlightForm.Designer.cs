@@ -28,11 +28,11 @@ public sealed class WindowHighlightForm : System.Windows.Forms.Form
 
     private void Worker_DoWork(object sender, DoWorkEventArgs e)
     {
-        while (worker.CancellationPending) {
-            this.Refresh();
+        while (!worker.CancellationPending) {
+            this.Invoke(new MethodInvoker(this.Refresh));
             System.Threading.Thread.Sleep(1);
         }
-        this.Refresh();
+        this.Invoke(new MethodInvoker(this.Refresh));
     }
 
     private void HighlightForm_Paint(object sender, PaintEventArgs e)
