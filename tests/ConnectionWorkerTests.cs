@@ -8,15 +8,16 @@ using System.Threading;
 using Xunit;
 
 public class ConnectionWorkerTests {
-  // An FLV stream: header, then video key frames whose bodies carry a marker.
+  // An FLV stream: header, then video key frames of 40000 bytes whose bodies begin with a marker.
   static byte[] Flv(byte[] marker) {
     List<byte> flv = new List<byte> { (byte)'F', (byte)'L', (byte)'V', 1, 1, 0, 0, 0, 9, 0, 0, 0, 0 };
     for (int frame = 0; frame < 5; frame++) {
-      int size = 1 + marker.Length;
+      int size = 40000;
       int time = frame * 40;
       flv.AddRange(new byte[] { 9, (byte)(size >> 16), (byte)(size >> 8), (byte)size,
         (byte)(time >> 16), (byte)(time >> 8), (byte)time, 0, 0, 0, 0, 0x12 });
       flv.AddRange(marker);
+      flv.AddRange(new byte[size - 1 - marker.Length]);
       int tagSize = 11 + size;
       flv.AddRange(new byte[] { (byte)(tagSize >> 24), (byte)(tagSize >> 16), (byte)(tagSize >> 8), (byte)tagSize });
     }
@@ -54,11 +55,14 @@ public class ConnectionWorkerTests {
       worker.stream = client.GetStream();
       worker.targetName = "rtmp://127.0.0.1:" + port + "/live/test";
       worker.worker.IsBackground = true; // a failed connection waits on a message box
-      worker.Start();
 
+      // More than the worker's buffer is pending when it first reads.
       byte[] marker = System.Text.Encoding.ASCII.GetBytes("marker-of-this-test");
       byte[] flv = Flv(marker);
       encoder.GetStream().Write(flv, 0, flv.Length);
+      for (int i = 0; i < 100 && client.Available < flv.Length; i++) Thread.Sleep(10);
+      Assert.True(client.Available > 99999, "only " + client.Available + " bytes are pending");
+      worker.Start();
 
       string recorded = Path.Combine(folder, "test.flv");
       for (int i = 0; i < 100 && !(File.Exists(recorded) && Contains(File.ReadAllBytes(recorded), marker)); i++) Thread.Sleep(100);

@@ -27,21 +27,25 @@ public sealed class ConnectionWorker {
 
     ucontext = g.sm();
     if (ucontext == IntPtr.Zero) {
+      finished = true;
       MessageBox.Show(ResourceStrings.GetString(305660857));
       return;
     }
     g.ch(ucontext);
 
-    g.cg(ucontext, Marshal.StringToHGlobalAnsi(targetName));
+    IntPtr url = Marshal.StringToHGlobalAnsi(targetName); // the context keeps pointers into it until it is freed
+    g.cg(ucontext, url);
     g.cj(ucontext);
 
     if (g.ch(ucontext, IntPtr.Zero) == 0) {
+      g.ci(ucontext); g.cg(ucontext); Marshal.FreeHGlobal(url);
       finished = true;
       MessageBox.Show(ResourceStrings.GetString(305660833));
       return;
     }
 
     if (g.cg(ucontext, 0) == 0) {
+      g.ci(ucontext); g.cg(ucontext); Marshal.FreeHGlobal(url);
       finished = true;
       MessageBox.Show(ResourceStrings.GetString(305660927));
       return;
@@ -50,7 +54,7 @@ public sealed class ConnectionWorker {
     while (g.so(ucontext)) {
       if (stopRequested) break;
       if (client.Available > 0) {
-        int num = stream.Read(data, 0, client.Available);
+        int num = stream.Read(data, 0, Math.Min(client.Available, data.Length));
         try {
           if (g.sp(ucontext)) break;
           g.ch(ucontext, data, num);
@@ -61,6 +65,7 @@ public sealed class ConnectionWorker {
 
     g.ci(ucontext);
     g.cg(ucontext);
+    Marshal.FreeHGlobal(url);
     finished = true; stopRequested = false;
   }
   public void Start() {

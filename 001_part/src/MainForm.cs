@@ -1430,11 +1430,11 @@ public sealed partial class MainForm : Form
         if (streamUrl != string.Empty && message.IndexOf(streamUrl) != -1)
         {
             message = message.Replace(streamUrl, streamUrl.Substring(0, streamUrl.LastIndexOf(ResourceStrings.GetString(305676076)) + 1) + ResourceStrings.GetString(305670772));
-            logBuilder.AppendLine(message);
+            lock (logBuilder) logBuilder.AppendLine(message);
             logForm.AppendLog(message, showLogCheckBox.Checked);
             return;
         }
-        logBuilder.AppendLine(ResourceStrings.GetString(305670753) + DateTime.Now.ToString(ResourceStrings.GetString(305665433)) + ResourceStrings.GetString(305665416) + message);
+        lock (logBuilder) logBuilder.AppendLine(ResourceStrings.GetString(305670753) + DateTime.Now.ToString(ResourceStrings.GetString(305665433)) + ResourceStrings.GetString(305665416) + message);
         logForm.AppendLog(ResourceStrings.GetString(305670753) + DateTime.Now.ToString(ResourceStrings.GetString(305665433)) + ResourceStrings.GetString(305665416) + message, showLogCheckBox.Checked);
     }
 
@@ -1502,6 +1502,7 @@ public sealed partial class MainForm : Form
             }
             catch
             {
+                continue;
             }
             if (live)
             {
@@ -1538,6 +1539,15 @@ public sealed partial class MainForm : Form
 
         TcpListener listener = new TcpListener(IPAddress.Any, relayPort);
         listener.Start();
+        while (!listener.Pending())
+        {
+            if (relayWorker.CancellationPending)
+            {
+                listener.Stop();
+                return;
+            }
+            Thread.Sleep(1);
+        }
         TcpClient localClient = listener.AcceptTcpClient();
         NetworkStream localStream = localClient.GetStream();
         localClient.ReceiveBufferSize = 65536;
@@ -1823,6 +1833,10 @@ public sealed partial class MainForm : Form
                     TimeSpan interval = TimeSpan.Parse(currentTime) - TimeSpan.Parse(previousTime);
                     streamDuration = TimeSpan.Parse(currentTime);
                     stats.ElapsedMilliseconds = (int)interval.TotalMilliseconds;
+                    if (stats.ElapsedMilliseconds == 0)
+                    {
+                        return;
+                    }
                     int lostFrames = Convert.ToInt32(frameRate) + (Convert.ToInt32(stats.PreviousFrame) - Convert.ToInt32(stats.CurrentFrame)) * 1000 / stats.ElapsedMilliseconds;
                     if (lostFrames > 1)
                     {
@@ -1903,7 +1917,7 @@ public sealed partial class MainForm : Form
             avgBitrateLabel.Text = ResourceStrings.GetString(305664626) + Settings.Default.AvgBitrate + ResourceStrings.GetString(305670125);
             avgFpsLabel.Text = ResourceStrings.GetString(305667487) + Settings.Default.AvgFPS + ResourceStrings.GetString(305670089);
             totalSessionLabel.Text = ResourceStrings.GetString(305667504) + FormatDuration(Settings.Default.TotalSession);
-            avgSessionLabel.Text = ResourceStrings.GetString(305667550) + FormatAverageDuration(Settings.Default.TotalSession, Settings.Default.SessionCount);
+            avgSessionLabel.Text = ResourceStrings.GetString(305667550) + FormatAverageDuration(Settings.Default.TotalSession, Math.Max(1, Settings.Default.SessionCount - 1));
             longestSessionLabel.Text = ResourceStrings.GetString(305667578) + FormatDuration(Settings.Default.LongSession);
             totalBandwidthLabel.Text = ResourceStrings.GetString(305667558) + FormatBytes(Settings.Default.TotalBandwidth.ToString());
         }
@@ -2084,6 +2098,13 @@ public sealed partial class MainForm : Form
                 foreach (TcpConnectionInformation connection in connections)
                 {
                     if (connection.LocalEndPoint.Port == relayPort)
+                    {
+                        portFree = false;
+                    }
+                }
+                foreach (IPEndPoint listening in IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners())
+                {
+                    if (listening.Port == relayPort)
                     {
                         portFree = false;
                     }
@@ -2769,6 +2790,10 @@ public sealed partial class MainForm : Form
 
     private void WidthTextBox_Leave(object sender, EventArgs e)
     {
+        if (widthTextBox.Text == string.Empty)
+        {
+            widthTextBox.Text = videoWidth;
+        }
         if (Convert.ToInt32(widthTextBox.Text) % 2 != 0)
         {
             widthTextBox.Text = (Convert.ToInt32(widthTextBox.Text) + 1).ToString();
@@ -2786,6 +2811,10 @@ public sealed partial class MainForm : Form
 
     private void HeightTextBox_Leave(object sender, EventArgs e)
     {
+        if (heightTextBox.Text == string.Empty)
+        {
+            heightTextBox.Text = videoHeight;
+        }
         if (Convert.ToInt32(heightTextBox.Text) % 2 != 0)
         {
             heightTextBox.Text = (Convert.ToInt32(heightTextBox.Text) + 1).ToString();
@@ -2924,7 +2953,7 @@ public sealed partial class MainForm : Form
             ReplaceInConfig(ResourceStrings.GetString(305661301) + logEnabled + ResourceStrings.GetString(305665950), ResourceStrings.GetString(305661285));
             logEnabled = ResourceStrings.GetString(305666222);
             logForm.Show();
-            logForm.AppendLog(logBuilder.ToString());
+            lock (logBuilder) logForm.AppendLog(logBuilder.ToString());
             Log(ResourceStrings.GetString(305661067) + DateTime.Now.ToString(ResourceStrings.GetString(305661091)));
             return;
         }
@@ -3041,6 +3070,10 @@ public sealed partial class MainForm : Form
     protected string ComputeMd5(string path)
     {
         byte[] hash;
+        if (!File.Exists(path))
+        {
+            return string.Empty;
+        }
         using (FileStream stream = new FileStream(path, FileMode.Open))
         {
             MD5 md5 = new MD5CryptoServiceProvider();

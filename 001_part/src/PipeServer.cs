@@ -7,7 +7,7 @@ sealed class PipeServer
 {
   private int pName=0;
   private NamedPipeServerStream pipe = null;
-  private StreamWriter pipeW = null;
+  private BinaryWriter pipeW = null;
 
   public PipeServer(int index)
   {
@@ -29,7 +29,7 @@ sealed class PipeServer
       3,
       PipeTransmissionMode.Message);
 
-    pipeW = new StreamWriter(pipe);
+    pipeW = new BinaryWriter(pipe);
   }
 
   private void connect_pipe()
@@ -38,17 +38,16 @@ sealed class PipeServer
     pipe.WaitForConnection();
 
     Console.Write(ResourceStrings.GetString(305660676));
-
-    pipeW.AutoFlush = true;
   }
 
-  public void Ping()
+  public bool Ping()
   {
     try
     {
       pipeW.Write(0);
     }
-    catch (Exception) { }
+    catch (Exception) { return false; }
+    return true;
   }
 
   public void Close()

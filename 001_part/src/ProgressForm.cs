@@ -26,17 +26,28 @@ public sealed partial class ProgressForm : System.Windows.Forms.Form {
   }
 
   void wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e) {
+    if (e.Error != null) {
+      MessageBox.Show(e.Error.Message);
+      Close();
+      return;
+    }
     var curDir = Directory.GetCurrentDirectory();
     var basePath = Path.GetFullPath(curDir);
     if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString())) basePath += Path.DirectorySeparatorChar;
+    Exception extractError = null;
     using (var zip = Ionic.Zip.ZipFile.Read(ResourceStrings.GetString(305674231))) {
       foreach (var file in zip) {
         try {
           var target = Path.GetFullPath(Path.Combine(curDir, file.FileName));
           if (!target.StartsWith(basePath, StringComparison.OrdinalIgnoreCase)) continue;
           file.Extract(curDir, ExtractExistingFileAction.OverwriteSilently);
-        } catch { }
+        } catch (Exception ex) { extractError = ex; }
       }
+    }
+    if (extractError != null) {
+      MessageBox.Show(extractError.Message);
+      Close();
+      return;
     }
     if (File.Exists(ResourceStrings.GetString(305674231))) File.Delete(ResourceStrings.GetString(305674231));
     Application.Restart();
