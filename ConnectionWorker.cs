@@ -12,59 +12,59 @@ public sealed class ConnectionWorker {
   public bool finished; // Finished flag
 
   public System.Threading.Thread worker;
-  public string targetName;
+  public string targetUrl;
 
   public ConnectionWorker(string name) {
     worker = new System.Threading.Thread(Run);
     worker.Name = name;
   }
   public void Run() {
-    IntPtr ucontext = default(IntPtr);
+    IntPtr rtmp;
 
     stopRequested = false; finished = false;
 
     byte[] data = new byte[99999];
 
-    ucontext = g.sm();
-    if (ucontext == IntPtr.Zero) {
+    rtmp = LibRtmp.RTMP_Alloc();
+    if (rtmp == IntPtr.Zero) {
       finished = true;
       MessageBox.Show(ResourceStrings.GetString(305660857));
       return;
     }
-    g.ch(ucontext);
+    LibRtmp.RTMP_Init(rtmp);
 
-    IntPtr url = Marshal.StringToHGlobalAnsi(targetName); // the context keeps pointers into it until it is freed
-    g.cg(ucontext, url);
-    g.cj(ucontext);
+    IntPtr url = Marshal.StringToHGlobalAnsi(targetUrl); // the context keeps pointers into it until it is freed
+    LibRtmp.RTMP_SetupURL(rtmp, url);
+    LibRtmp.RTMP_EnableWrite(rtmp);
 
-    if (g.ch(ucontext, IntPtr.Zero) == 0) {
-      g.ci(ucontext); g.cg(ucontext); Marshal.FreeHGlobal(url);
+    if (LibRtmp.RTMP_Connect(rtmp, IntPtr.Zero) == 0) {
+      LibRtmp.RTMP_Close(rtmp); LibRtmp.RTMP_Free(rtmp); Marshal.FreeHGlobal(url);
       finished = true;
       MessageBox.Show(ResourceStrings.GetString(305660833));
       return;
     }
 
-    if (g.cg(ucontext, 0) == 0) {
-      g.ci(ucontext); g.cg(ucontext); Marshal.FreeHGlobal(url);
+    if (LibRtmp.RTMP_ConnectStream(rtmp, 0) == 0) {
+      LibRtmp.RTMP_Close(rtmp); LibRtmp.RTMP_Free(rtmp); Marshal.FreeHGlobal(url);
       finished = true;
       MessageBox.Show(ResourceStrings.GetString(305660927));
       return;
     }
 
-    while (g.so(ucontext)) {
+    while (LibRtmp.RTMP_IsConnected(rtmp)) {
       if (stopRequested) break;
       if (client.Available > 0) {
-        int num = stream.Read(data, 0, Math.Min(client.Available, data.Length));
+        int count = stream.Read(data, 0, Math.Min(client.Available, data.Length));
         try {
-          if (g.sp(ucontext)) break;
-          g.ch(ucontext, data, num);
+          if (LibRtmp.RTMP_IsTimedout(rtmp)) break;
+          LibRtmp.RTMP_Write(rtmp, data, count);
         } catch { } finally { stream.Flush(); }
       }
       Thread.Sleep(1);
     }
 
-    g.ci(ucontext);
-    g.cg(ucontext);
+    LibRtmp.RTMP_Close(rtmp);
+    LibRtmp.RTMP_Free(rtmp);
     Marshal.FreeHGlobal(url);
     finished = true; stopRequested = false;
   }

@@ -25,9 +25,9 @@ public sealed class TcpRelay {
           if (stopRequested) return;
           Thread.Sleep(1);
         }
-        int num = InputStream.EndRead(read);
-        if (num == 0) break; // the input has ended
-        OutputStream.Write(data, 0, num);
+        int count = InputStream.EndRead(read);
+        if (count == 0) break; // the input has ended
+        OutputStream.Write(data, 0, count);
       }
     } catch (IOException) { } catch (ObjectDisposedException) { }
   }

@@ -53,7 +53,7 @@ public class ConnectionWorkerTests {
       ConnectionWorker worker = new ConnectionWorker("publisher under test");
       worker.client = client;
       worker.stream = client.GetStream();
-      worker.targetName = "rtmp://127.0.0.1:" + port + "/live/test";
+      worker.targetUrl = "rtmp://127.0.0.1:" + port + "/live/test";
       worker.worker.IsBackground = true; // a failed connection waits on a message box
 
       // More than the worker's buffer is pending when it first reads.
