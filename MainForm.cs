@@ -573,7 +573,7 @@ public sealed partial class MainForm : Form
         // volumeMutePictureBox
         // 
         volumeMutePictureBox.BackColor = Color.Transparent;
-        volumeMutePictureBox.Image = Resources2.GetBitmapOne();
+        volumeMutePictureBox.Image = Resources2.GetVolumeImage();
         volumeMutePictureBox.Location = new Point(245, 485);
         volumeMutePictureBox.Name = ResourceStrings.GetString(305668350);
         volumeMutePictureBox.Size = new Size(25, 25);
@@ -584,7 +584,7 @@ public sealed partial class MainForm : Form
         // 
         // micMutePictureBox
         // 
-        micMutePictureBox.Image = Resources2.GetBitmapFour();
+        micMutePictureBox.Image = Resources2.GetMicImage();
         micMutePictureBox.Location = new Point(245, 517);
         micMutePictureBox.Name = ResourceStrings.GetString(305668335);
         micMutePictureBox.Size = new Size(25, 25);
@@ -2668,7 +2668,7 @@ public sealed partial class MainForm : Form
         {
             volumeTrackBar.Enabled = false;
             volumeMutePictureBox.Enabled = false;
-            volumeMutePictureBox.Image = Resources2.GetBitmapThree();
+            volumeMutePictureBox.Image = Resources2.GetVolumeDisabledImage();
             if (!Settings.Default.warnAudio)
             {
                 MessageBox.Show(ResourceStrings.GetString(305666855));
@@ -2681,11 +2681,11 @@ public sealed partial class MainForm : Form
             volumeMutePictureBox.Enabled = true;
             if (Settings.Default.volMute)
             {
-                volumeMutePictureBox.Image = Resources2.GetBitmapTwo();
+                volumeMutePictureBox.Image = Resources2.GetVolumeMutedImage();
             }
             else
             {
-                volumeMutePictureBox.Image = Resources2.GetBitmapOne();
+                volumeMutePictureBox.Image = Resources2.GetVolumeImage();
             }
         }
         ReplaceInConfig(ResourceStrings.GetString(305666774) + previous + ResourceStrings.GetString(305665950), ResourceStrings.GetString(305666774) + audioDevice + ResourceStrings.GetString(305665950));
@@ -2700,7 +2700,7 @@ public sealed partial class MainForm : Form
         {
             micTrackBar.Enabled = false;
             micMutePictureBox.Enabled = false;
-            micMutePictureBox.Image = Resources2.GetBitmapSix();
+            micMutePictureBox.Image = Resources2.GetMicDisabledImage();
         }
         else
         {
@@ -2708,11 +2708,11 @@ public sealed partial class MainForm : Form
             micMutePictureBox.Enabled = true;
             if (Settings.Default.micMute)
             {
-                micMutePictureBox.Image = Resources2.GetBitmapFive();
+                micMutePictureBox.Image = Resources2.GetMicMutedImage();
             }
             else
             {
-                micMutePictureBox.Image = Resources2.GetBitmapFour();
+                micMutePictureBox.Image = Resources2.GetMicImage();
             }
         }
         ReplaceInConfig(ResourceStrings.GetString(305666813) + previous + ResourceStrings.GetString(305665950), ResourceStrings.GetString(305666813) + audioOutput + ResourceStrings.GetString(305665950));
@@ -3291,12 +3291,12 @@ public sealed partial class MainForm : Form
     {
         if (Settings.Default.volMute)
         {
-            volumeMutePictureBox.Image = Resources2.GetBitmapOne();
+            volumeMutePictureBox.Image = Resources2.GetVolumeImage();
             Settings.Default.volMute = false;
             Registry.SetValue(registryKey, ResourceStrings.GetString(305667807), volumeTrackBar.Value.ToString(), RegistryValueKind.DWord);
             return;
         }
-        volumeMutePictureBox.Image = Resources2.GetBitmapTwo();
+        volumeMutePictureBox.Image = Resources2.GetVolumeMutedImage();
         Settings.Default.volMute = true;
         Registry.SetValue(registryKey, ResourceStrings.GetString(305667807), 0.ToString(), RegistryValueKind.DWord);
     }
@@ -3306,12 +3306,12 @@ public sealed partial class MainForm : Form
         if (Settings.Default.micMute)
         {
             Settings.Default.micMute = false;
-            micMutePictureBox.Image = Resources2.GetBitmapFour();
+            micMutePictureBox.Image = Resources2.GetMicImage();
             Registry.SetValue(registryKey, ResourceStrings.GetString(305667784), micTrackBar.Value.ToString(), RegistryValueKind.DWord);
             return;
         }
         Settings.Default.micMute = true;
-        micMutePictureBox.Image = Resources2.GetBitmapFive();
+        micMutePictureBox.Image = Resources2.GetMicMutedImage();
         Registry.SetValue(registryKey, ResourceStrings.GetString(305667784), 0.ToString(), RegistryValueKind.DWord);
     }
 

@@ -41,7 +41,7 @@ sealed class Resources2
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static global::System.Drawing.Bitmap GetBitmapOne()
+    internal static global::System.Drawing.Bitmap GetVolumeImage()
     {
         object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236756051), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
@@ -50,7 +50,7 @@ sealed class Resources2
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static global::System.Drawing.Bitmap GetBitmapTwo()
+    internal static global::System.Drawing.Bitmap GetVolumeMutedImage()
     {
         object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236756038), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
@@ -59,7 +59,7 @@ sealed class Resources2
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static global::System.Drawing.Bitmap GetBitmapThree()
+    internal static global::System.Drawing.Bitmap GetVolumeDisabledImage()
     {
         object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236756085), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
@@ -68,7 +68,7 @@ sealed class Resources2
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static global::System.Drawing.Bitmap GetBitmapFour()
+    internal static global::System.Drawing.Bitmap GetMicImage()
     {
         object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236756094), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
@@ -86,7 +86,7 @@ sealed class Resources2
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static global::System.Drawing.Bitmap GetBitmapFive()
+    internal static global::System.Drawing.Bitmap GetMicMutedImage()
     {
         object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236755999), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
@@ -95,7 +95,7 @@ sealed class Resources2
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static global::System.Drawing.Bitmap GetBitmapSix()
+    internal static global::System.Drawing.Bitmap GetMicDisabledImage()
     {
         object obj = GetResourceManager().GetObject(ResourceStrings.GetString(236755974), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
