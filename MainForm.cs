@@ -184,11 +184,11 @@ public sealed partial class MainForm : Form
         // The current culture is cloned because CurrentCulture may be read-only, and only its
         // decimal separator is changed; this affects number parsing and formatting on the UI
         // thread for the rest of the program's life.
-        System.Globalization.CultureInfo en_US = (System.Globalization.CultureInfo)System.Threading.Thread.CurrentThread.CurrentCulture.Clone();
-        en_US.NumberFormat.NumberDecimalSeparator = ResourceStrings.GetString(236749300);
+        System.Globalization.CultureInfo culture = (System.Globalization.CultureInfo)System.Threading.Thread.CurrentThread.CurrentCulture.Clone();
+        culture.NumberFormat.NumberDecimalSeparator = ResourceStrings.GetString(236749300);
         // Set before InitializeComponent so designer code and any later parsing use the changed
         // separator.
-        System.Threading.Thread.CurrentThread.CurrentCulture = en_US;
+        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 
         InitializeComponent();
 
@@ -1770,7 +1770,7 @@ public sealed partial class MainForm : Form
     private void Ffmpeg_ErrorDataReceived(object sender, DataReceivedEventArgs e)
     {
         statsAvailable = false;
-        if (e.Data != null && e.Data.ToString() != string.Empty)
+        if (e.Data != null && e.Data != string.Empty)
         {
             if (e.Data.IndexOf(ResourceStrings.GetString(305664828)) != -1)
             {
@@ -2222,9 +2222,9 @@ public sealed partial class MainForm : Form
         {
             if (graphics.DpiX != 96f)
             {
-                menuStrip.Font = new Font(Font.FontFamily, 748.80005f / graphics.DpiX);
-                statusStrip.Font = new Font(Font.FontFamily, 748.80005f / graphics.DpiX);
-                Font = new Font(Font.FontFamily, 748.80005f / graphics.DpiX);
+                menuStrip.Font = new Font(Font.FontFamily, 7.8f * 96 / graphics.DpiX);
+                statusStrip.Font = new Font(Font.FontFamily, 7.8f * 96 / graphics.DpiX);
+                Font = new Font(Font.FontFamily, 7.8f * 96 / graphics.DpiX);
             }
         }
         if (Environment.GetCommandLineArgs().Length > 1 && Environment.GetCommandLineArgs()[1] == ResourceStrings.GetString(305667754))
@@ -3119,8 +3119,8 @@ public sealed partial class MainForm : Form
 
     private void UpdateWorker_DoWork(object sender, DoWorkEventArgs e)
     {
-        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ResourceStrings.GetString(305661445));
-        using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+        WebRequest request = WebRequest.Create(ResourceStrings.GetString(305661445));
+        using (WebResponse response = request.GetResponse())
         using (StreamReader reader = new StreamReader(response.GetResponseStream()))
         {
             string content = reader.ReadToEnd();
@@ -3411,8 +3411,8 @@ public sealed partial class MainForm : Form
         Settings.Default.AvgBitrate = ResourceStrings.GetString(305667084);
         Settings.Default.AvgFPS = ResourceStrings.GetString(305667084);
         Settings.Default.SessionCount = 1;
-        Settings.Default.TotalSession = TimeSpan.FromSeconds(0d);
-        Settings.Default.LongSession = TimeSpan.FromSeconds(0d);
+        Settings.Default.TotalSession = TimeSpan.Zero;
+        Settings.Default.LongSession = TimeSpan.Zero;
         Settings.Default.TotalBandwidth = 0L;
         UpdateStatistics(false);
     }
