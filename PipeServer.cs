@@ -5,13 +5,13 @@ using System;
 
 sealed class PipeServer
 {
-  private int pName=0;
+  private int pipeIndex=0;
   private NamedPipeServerStream pipe = null;
   private BinaryWriter pipeW = null;
 
   public PipeServer(int index)
   {
-    pName = index;
+    pipeIndex = index;
   }
 
   public void Open()

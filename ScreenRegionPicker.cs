@@ -38,13 +38,13 @@ public static class ScreenRegionPicker
         selectionForm.Dispose();
         selectionForm = null;
         // The end point is read after the dialog closes, from the cursor position at that moment.
-        Point s = owner.PointToClient(Control.MousePosition);
+        Point endPoint = owner.PointToClient(Control.MousePosition);
         // Min and Abs normalise a drag in any direction; for example, start (100,80) and end
         // (40,120) give x 40, y 80, w 60, h 40.
-        int x = Math.Min(startPoint.X, s.X);
-        int y = Math.Min(startPoint.Y, s.Y);
-        int w = Math.Abs(startPoint.X - s.X);
-        int h = Math.Abs(startPoint.Y - s.Y);
+        int x = Math.Min(startPoint.X, endPoint.X);
+        int y = Math.Min(startPoint.Y, endPoint.Y);
+        int w = Math.Abs(startPoint.X - endPoint.X);
+        int h = Math.Abs(startPoint.Y - endPoint.Y);
         return new Rectangle(x, y, w, h);
     }
 
@@ -68,13 +68,13 @@ public static class ScreenRegionPicker
     {
         // Draws from the live cursor position, not from the event's arguments, so each repaint
         // follows the latest position.
-        Point m = selectionForm.PointToClient(Control.MousePosition);
+        Point cursor = selectionForm.PointToClient(Control.MousePosition);
         using (Pen pen = new Pen(Brushes.Black)) {
             pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-            e.Graphics.DrawLine(pen, startPoint.X, startPoint.Y, m.X, startPoint.Y);
-            e.Graphics.DrawLine(pen, m.X, startPoint.Y, m.X, m.Y);
-            e.Graphics.DrawLine(pen, m.X, m.Y, startPoint.X, m.Y);
-            e.Graphics.DrawLine(pen, startPoint.X, m.Y, startPoint.X, startPoint.Y);
+            e.Graphics.DrawLine(pen, startPoint.X, startPoint.Y, cursor.X, startPoint.Y);
+            e.Graphics.DrawLine(pen, cursor.X, startPoint.Y, cursor.X, cursor.Y);
+            e.Graphics.DrawLine(pen, cursor.X, cursor.Y, startPoint.X, cursor.Y);
+            e.Graphics.DrawLine(pen, startPoint.X, cursor.Y, startPoint.X, startPoint.Y);
         }
     }
 }
