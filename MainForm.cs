@@ -3067,7 +3067,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    protected string ComputeMd5(string path)
+    private string ComputeMd5(string path)
     {
         byte[] hash;
         if (!File.Exists(path))
