@@ -1,6 +1,10 @@
 using System;
 using Xunit;
 
+// Mono's Windows Forms and the fonts under it are not safe to drive from several threads at once,
+// so the form tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class StartTests {
   // The program's strings live in an encrypted resource these sources do not hold, so building
   // the main window ends at its first hidden string, and nothing else may fail before it.
